@@ -1,0 +1,67 @@
+using System;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace NameAID.Tests
+{
+    public class Module1Tests
+    {
+        [Fact]
+        public void PathHelpersSplitAWindowsPath()
+        {
+            const string path = @"C:\data\names\list2020.xlsx";
+            Assert.Equal(@"C:\data\names\", Module1.PathGet(path));
+            Assert.Equal("list2020.xlsx", Module1.StrTrimX(path));
+            Assert.Equal("list20", Module1.StrTrim(path));
+        }
+
+        [Fact]
+        public void FilterStripsPunctuationAndSpaces()
+        {
+            Assert.Equal("ab张三c", Module1.Filter("a;b' 张三，c--(%20)"));
+            Assert.Equal("", Module1.Filter(null));
+        }
+
+        [Fact]
+        public void BytesLastIndexOfFindsTheLastMatchInAnyCase()
+        {
+            byte[] buffer = Encoding.ASCII.GetBytes("xNAMEyyName");
+            Assert.Equal(7, Module1.BytesLastIndexOf(buffer, buffer.Length, "name"));
+            Assert.Equal(1, Module1.BytesLastIndexOf(buffer, 7, "NaMe"));
+            Assert.Equal(-1, Module1.BytesLastIndexOf(buffer, buffer.Length, "aid"));
+        }
+
+        [Fact]
+        public void Code39DrawsTheBarsOrTellsOfABadCharacter()
+        {
+            string html = Module1.CODE39("a", 2, 30);
+            string bars = "";
+            foreach (Match match in Regex.Matches(html, "background:(#[0-9A-F]{6});\"></div>"))
+            {
+                bars += match.Groups[1].Value == "#000000" ? "1" : "0";
+            }
+            Assert.Equal("1001011011010" + "1101010010110" + "1001011011010", bars);
+            Assert.Contains(">A</div>", html);
+            Assert.StartsWith("错误", Module1.CODE39("名", 2, 30));
+        }
+
+        [Fact]
+        public void DesRoundTripsWithTheDefaultOrAGivenKey()
+        {
+            string secret = Module1.EncryptDes("NameAID 名单");
+            Assert.NotEqual("NameAID 名单", secret);
+            Assert.Equal("NameAID 名单", Module1.DecryptDes(secret));
+            Assert.Equal("list", Module1.DecryptDes(Module1.EncryptDes("list", "12345678", "abcdefgh"), "12345678", "abcdefgh"));
+        }
+
+        [Fact]
+        public void AesRoundTripsAndRefusesAnEmptyArgument()
+        {
+            string secret = Module1.AESEncrypt("NameAID 名单", "key", "iv");
+            Assert.Equal("NameAID 名单", Module1.AESDecrypt(secret, "key", "iv"));
+            Assert.Throws<ArgumentNullException>(() => Module1.AESEncrypt("", "key", "iv"));
+            Assert.Throws<ArgumentNullException>(() => Module1.AESDecrypt(secret, "key", ""));
+        }
+    }
+}
