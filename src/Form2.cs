@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -17,6 +18,12 @@ namespace NameAID
             ListBox5.SetBounds(12, 44, 576, 344);
             Controls.Add(TextBox6);
             Controls.Add(ListBox5);
+            Load += Form2_Load;
+        }
+
+        private void Form2_Load(object sender, EventArgs e)
+        {
+            Module1.GeneraterSN20200603();
         }
     }
 }

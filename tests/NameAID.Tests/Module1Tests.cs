@@ -1,3 +1,4 @@
+using NameAID.My;
 using System;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -7,6 +8,21 @@ namespace NameAID.Tests
 {
     public class Module1Tests
     {
+        [Fact]
+        public void MachineCodeShowsOnLoadInTheFullerFormAndTheOlderOne()
+        {
+            MyProject.Forms.Form2.Show();
+            string code = MyProject.Forms.Form2.TextBox6.Text;
+            Assert.Equal(18, code.Length);
+            Assert.EndsWith("Name", code);
+            Assert.All(new[] { 0, 7, 8, 12 }, i => Assert.True(char.IsDigit(code[i]), code));
+            Module1.GeneraterSN();
+            code = MyProject.Forms.Form2.TextBox6.Text;
+            Assert.Equal(14, code.Length);
+            Assert.Equal("oZEAW8", "" + code[1] + code[2] + code[4] + code[6] + code[9] + code[11]);
+            Assert.All(new[] { 0, 7, 8, 12 }, i => Assert.True(char.IsDigit(code[i]), code));
+        }
+
         [Fact]
         public void PathHelpersSplitAWindowsPath()
         {
