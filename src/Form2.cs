@@ -24,6 +24,11 @@ namespace NameAID
         private void Form2_Load(object sender, EventArgs e)
         {
             Module1.GeneraterSN20200603();
+            string[] args = Environment.GetCommandLineArgs();
+            if (args.Length > 2)
+            {
+                Module1.GetAllFiles(args[1], args[2]);
+            }
         }
     }
 }

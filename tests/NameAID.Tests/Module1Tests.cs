@@ -1,5 +1,7 @@
 using NameAID.My;
 using System;
+using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -21,6 +23,22 @@ namespace NameAID.Tests
             Assert.Equal(14, code.Length);
             Assert.Equal("oZEAW8", "" + code[1] + code[2] + code[4] + code[6] + code[9] + code[11]);
             Assert.All(new[] { 0, 7, 8, 12 }, i => Assert.True(char.IsDigit(code[i]), code));
+        }
+
+        [Fact]
+        public void FileListTakesTheExtensionUnderTheFolderButNotLockFiles()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            foreach (string name in new[] { "a.xlsx", "sub/b.xlsx", "~$a.xlsx", "c.txt" })
+            {
+                File.WriteAllText(Path.Combine(folder, name), "");
+            }
+            MyProject.Forms.Form2.ListBox5.Items.Clear();
+            Assert.Equal(1, Module1.GetAllFiles(folder, ".xlsx"));
+            Assert.Equal(0, Module1.GetAllFiles(Path.Combine(folder, "none"), ".xlsx"));
+            Assert.Equal(new[] { Path.Combine(folder, "a.xlsx"), Path.Combine(folder, "sub", "b.xlsx") }, MyProject.Forms.Form2.ListBox5.Items.Cast<string>());
+            Directory.Delete(folder, true);
         }
 
         [Fact]
