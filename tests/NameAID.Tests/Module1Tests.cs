@@ -51,6 +51,19 @@ namespace NameAID.Tests
         }
 
         [Fact]
+        public void IniSettingsAreWrittenReplacedAndReadBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ini");
+            Module1.WriteOneString("Paths", "Folder", @"C:\data", file);
+            Module1.WriteOneString("Names", "Last", "list2020.xlsx", file);
+            Module1.WriteOneString("Paths", "Folder", @"D:\names", file);
+            Assert.Equal(@"D:\names", Module1.ReadOneString("Paths", "Folder", file));
+            Assert.Equal("list2020.xlsx", Module1.ReadOneString("Names", "Last", file));
+            Assert.Equal("", Module1.ReadOneString("Names", "First", file));
+            File.Delete(file);
+        }
+
+        [Fact]
         public void FilterStripsPunctuationAndSpaces()
         {
             Assert.Equal("ab张三c", Module1.Filter("a;b' 张三，c--(%20)"));
