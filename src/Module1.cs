@@ -26,7 +26,7 @@ namespace NameAID
         private static extern long GetPrivateProfileString([MarshalAs(UnmanagedType.VBByRefStr)] ref string lpApplicationName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpKeyName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpDefault, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpReturnedString, long nSize, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpFileName);
 
         [DllImport("kernel32", EntryPoint = "WritePrivateProfileStringA", CharSet = CharSet.Ansi, SetLastError = true, ExactSpelling = true)]
-        private static extern long WritePrivateProfileString([MarshalAs(UnmanagedType.VBByRefStr)] ref string lpApplicationName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpKeyName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpString, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpFileName);
+        private static extern int WritePrivateProfileString([MarshalAs(UnmanagedType.VBByRefStr)] ref string lpApplicationName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpKeyName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpString, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpFileName);
 
         public static string[] Machno = new string[18];
 
@@ -41,6 +41,10 @@ namespace NameAID
             {
                 Interaction.MsgBox("文件名及路径不能为空！");
                 ProjectData.EndApp();
+            }
+            if (Strings.InStr(xcStr1, "\\") == 0)
+            {
+                return "";
             }
             string stringX;
             do
@@ -139,6 +143,11 @@ namespace NameAID
                 {
                     ProjectData.SetProjectError(ex);
                     Debug.Print("目录没找到：" + ex.Message);
+                    ProjectData.ClearProjectError();
+                }
+                catch (UnauthorizedAccessException ex2)
+                {
+                    ProjectData.SetProjectError(ex2);
                     ProjectData.ClearProjectError();
                 }
             }
@@ -522,7 +531,7 @@ namespace NameAID
         {
             if (string.IsNullOrEmpty(myKey))
             {
-                myKey = "KEY_8CHR";
+                throw new ArgumentNullException("myKey");
             }
             if (string.IsNullOrEmpty(myIV))
             {
@@ -557,7 +566,7 @@ namespace NameAID
             {
                 if (string.IsNullOrEmpty(myKey))
                 {
-                    myKey = "KEY_8CHR";
+                    throw new ArgumentNullException("myKey");
                 }
                 if (string.IsNullOrEmpty(myIV))
                 {

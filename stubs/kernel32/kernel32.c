@@ -107,7 +107,7 @@ long GetPrivateProfileStringA(const char *section, const char *key, const char *
     return length;
 }
 
-long WritePrivateProfileStringA(const char *section, const char *key, const char *value, const char *file_name)
+int WritePrivateProfileStringA(const char *section, const char *key, const char *value, const char *file_name)
 {
     char *text = read_file(file_name);
     struct place place = find(text, section, key);

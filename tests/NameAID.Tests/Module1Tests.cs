@@ -94,12 +94,14 @@ namespace NameAID.Tests
         }
 
         [Fact]
-        public void DesRoundTripsWithTheDefaultOrAGivenKey()
+        public void DesRoundTripsWithAGivenKeyAndRefusesNoKey()
         {
-            string secret = Module1.EncryptDes("NameAID 名单");
+            string secret = Module1.EncryptDes("NameAID 名单", "12345678");
             Assert.NotEqual("NameAID 名单", secret);
-            Assert.Equal("NameAID 名单", Module1.DecryptDes(secret));
+            Assert.Equal("NameAID 名单", Module1.DecryptDes(secret, "12345678"));
             Assert.Equal("list", Module1.DecryptDes(Module1.EncryptDes("list", "12345678", "abcdefgh"), "12345678", "abcdefgh"));
+            Assert.Throws<ArgumentNullException>(() => Module1.EncryptDes("NameAID 名单"));
+            Assert.Throws<ArgumentNullException>(() => Module1.DecryptDes(secret));
         }
 
         [Fact]
