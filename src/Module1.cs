@@ -53,7 +53,7 @@ namespace NameAID
                 xcStr1 = Strings.Left(xcStr1, checked(Strings.Len(xcStr1) - 1));
             }
             while (Operators.CompareString(stringX, "\\", TextCompare: false) != 0);
-            xcStr1 = Conversions.ToString(Operators.ConcatenateObject(xcStr1, "\\"));
+            xcStr1 += "\\";
             return xcStr1;
         }
 
@@ -103,16 +103,15 @@ namespace NameAID
         public static long WriteOneString(string section, string key, string value, string filename)
         {
             string text = Strings.StrDup(1000, ' ');
-            text = Conversions.ToString(Operators.ConcatenateObject(value, "\0"));
-            long result = ((WritePrivateProfileString(ref section, ref key, ref text, ref filename) != 0) ? -1 : 0);
-            return result;
+            text = value + "\0";
+            return (WritePrivateProfileString(ref section, ref key, ref text, ref filename) != 0) ? -1 : 0;
         }
 
         public static string ReadOneString(string section, string key, string Filename)
         {
             string text = Strings.StrDup(1000, ' ');
             string lpDefault = "";
-            long privateProfileString = GetPrivateProfileString(ref section, ref key, ref lpDefault, ref text, 1000, ref Filename);
+            GetPrivateProfileString(ref section, ref key, ref lpDefault, ref text, 1000, ref Filename);
             int num = Strings.InStr(text, "\0");
             return Strings.Trim(Strings.Left(text, checked(num - 1)));
         }
@@ -258,7 +257,7 @@ namespace NameAID
             Machno[2] = "Z";
             Machno[6] = "A";
             Machno[9] = "W";
-            Machno[11] = Conversions.ToString(8);
+            Machno[11] = "8";
             if (Operators.CompareString(text3, "", TextCompare: false) != 0)
             {
                 int num2 = Strings.Len(text3);
@@ -364,7 +363,7 @@ namespace NameAID
                 Machno[2] = "Z";
                 Machno[6] = "A";
                 Machno[9] = "W";
-                Machno[11] = Conversions.ToString(8);
+                Machno[11] = "8";
                 Machno[12] = "M";
                 Machno[7] = "P";
                 Machno[0] = "Q";
@@ -404,8 +403,7 @@ namespace NameAID
                 while (i >= 0)
                 {
                     bool flag = true;
-                    int num = bytes.Length;
-                    for (int j = 0; j < num; j++)
+                    for (int j = 0; j < bytes.Length; j++)
                     {
                         if (ByteUpper(buffer[i + j]) != bytes[j])
                         {
@@ -480,17 +478,15 @@ namespace NameAID
             hashtable.Add('$', "100100100101");
             hashtable.Add('.', "110010101101");
             hashtable.Add(' ', "100110101101");
-            Hashtable hashtable2 = hashtable;
             str = "*" + str.ToUpper() + "*";
             string text = "";
             try
             {
-                string text2 = str;
                 int i = 0;
-                while (i < text2.Length)
+                while (i < str.Length)
                 {
-                    char key = text2[i];
-                    text += hashtable2[key].ToString();
+                    char key = str[i];
+                    text += hashtable[key].ToString();
                     checked
                     {
                         text += "0";
@@ -508,19 +504,17 @@ namespace NameAID
             string text3 = "";
             checked
             {
-                string text4 = text;
-                for (int j = 0; j < text4.Length; j++)
+                for (int j = 0; j < text.Length; j++)
                 {
-                    char c = text4[j];
+                    char c = text[j];
                     string text5 = ((c == '0') ? "#FFFFFF" : "#000000");
                     text3 = text3 + "<div style=\"width:" + Conversions.ToString(W) + "px;height:" + Conversions.ToString(H) + "px;float:left;background:" + text5 + ";\"></div>";
                 }
                 text3 += "<div style=\"clear:both\"></div>";
-                int length = hashtable2['*'].ToString().Length;
-                string text6 = str;
-                for (int k = 0; k < text6.Length; k++)
+                int length = hashtable['*'].ToString().Length;
+                for (int k = 0; k < str.Length; k++)
                 {
-                    char c2 = text6[k];
+                    char c2 = str[k];
                     text3 = text3 + "<div style=\"width:" + Conversions.ToString(W * (length + 1)) + "px;float:left;color:#000000;text-align:center;\">" + Conversions.ToString(c2) + "</div>";
                 }
                 return "<div style=\"background:#FFFFFF;padding:5px;font-size:" + Conversions.ToString(W * 10) + "px;font-family:'楷体';\">" + text3 + "</div>";

@@ -119,11 +119,6 @@ namespace Microsoft.VisualBasic.CompilerServices
                 : string.CompareOrdinal(Left, Right);
             return Math.Sign(result);
         }
-
-        public static object ConcatenateObject(object Left, object Right)
-        {
-            return Conversions.ToString(Left) + Conversions.ToString(Right);
-        }
     }
 
     public sealed class ProjectData
