@@ -144,9 +144,9 @@ namespace NameAID
                     Debug.Print("目录没找到：" + ex.Message);
                     ProjectData.ClearProjectError();
                 }
-                catch (UnauthorizedAccessException ex2)
+                catch (UnauthorizedAccessException ex)
                 {
-                    ProjectData.SetProjectError(ex2);
+                    ProjectData.SetProjectError(ex);
                     ProjectData.ClearProjectError();
                 }
             }
@@ -206,28 +206,28 @@ namespace NameAID
         public static void GeneraterSN()
         {
             string text = "";
-            string text2 = "";
+            string processorId = "";
             ManagementObjectCollection.ManagementObjectEnumerator enumerator = new ManagementObjectSearcher("SELECT * FROM Win32_Processor").Get().GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())
                 {
                     ManagementObject managementObject = (ManagementObject)enumerator.Current;
-                    text2 = Conversions.ToString(managementObject["ProcessorId"]);
+                    processorId = Conversions.ToString(managementObject["ProcessorId"]);
                 }
             }
             finally
             {
                 enumerator.Dispose();
             }
-            string text3 = "";
+            string totalMemory = "";
             ManagementObjectCollection.ManagementObjectEnumerator enumerator2 = new ManagementObjectSearcher("select * from Win32_ComputerSystem").Get().GetEnumerator();
             try
             {
                 while (enumerator2.MoveNext())
                 {
                     object managementBaseObject = enumerator2.Current;
-                    text3 = Conversions.ToString(NewLateBinding.LateIndexGet(managementBaseObject, new object[1] { "TotalPhysicalMemory" }, null));
+                    totalMemory = Conversions.ToString(NewLateBinding.LateIndexGet(managementBaseObject, new object[1] { "TotalPhysicalMemory" }, null));
                 }
             }
             finally
@@ -236,15 +236,15 @@ namespace NameAID
             }
             Machno[1] = "o";
             Machno[4] = "E";
-            if (Operators.CompareString(text2, "", TextCompare: false) != 0)
+            if (Operators.CompareString(processorId, "", TextCompare: false) != 0)
             {
-                int num = Strings.Len(text2);
+                int idLength = Strings.Len(processorId);
                 checked
                 {
-                    Machno[13] = Conversions.ToString(text2[num - 1]);
-                    Machno[3] = Conversions.ToString(text2[num - 3]);
-                    Machno[5] = Conversions.ToString(text2[num - 5]);
-                    Machno[10] = Conversions.ToString(text2[num - 4]);
+                    Machno[13] = Conversions.ToString(processorId[idLength - 1]);
+                    Machno[3] = Conversions.ToString(processorId[idLength - 3]);
+                    Machno[5] = Conversions.ToString(processorId[idLength - 5]);
+                    Machno[10] = Conversions.ToString(processorId[idLength - 4]);
                 }
             }
             else
@@ -258,15 +258,15 @@ namespace NameAID
             Machno[6] = "A";
             Machno[9] = "W";
             Machno[11] = "8";
-            if (Operators.CompareString(text3, "", TextCompare: false) != 0)
+            if (Operators.CompareString(totalMemory, "", TextCompare: false) != 0)
             {
-                int num2 = Strings.Len(text3);
+                int memoryLength = Strings.Len(totalMemory);
                 checked
                 {
-                    Machno[12] = Conversions.ToString(text3[num2 - 1]);
-                    Machno[7] = Conversions.ToString(text3[num2 - 3]);
-                    Machno[0] = Conversions.ToString(text3[num2 - 5]);
-                    Machno[8] = Conversions.ToString(text3[num2 - 6]);
+                    Machno[12] = Conversions.ToString(totalMemory[memoryLength - 1]);
+                    Machno[7] = Conversions.ToString(totalMemory[memoryLength - 3]);
+                    Machno[0] = Conversions.ToString(totalMemory[memoryLength - 5]);
+                    Machno[8] = Conversions.ToString(totalMemory[memoryLength - 6]);
                 }
             }
             else
@@ -293,45 +293,45 @@ namespace NameAID
         public static void GeneraterSN20200603()
         {
             string text = "";
-            string text2 = "";
+            string processorId = "";
             ManagementObjectCollection.ManagementObjectEnumerator enumerator = new ManagementObjectSearcher("SELECT * FROM Win32_Processor").Get().GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())
                 {
                     ManagementObject managementObject = (ManagementObject)enumerator.Current;
-                    text2 = Conversions.ToString(managementObject["ProcessorId"]);
+                    processorId = Conversions.ToString(managementObject["ProcessorId"]);
                 }
             }
             finally
             {
                 enumerator.Dispose();
             }
-            string text3 = "";
+            string totalMemory = "";
             ManagementObjectCollection.ManagementObjectEnumerator enumerator2 = new ManagementObjectSearcher("select * from Win32_ComputerSystem").Get().GetEnumerator();
             try
             {
                 while (enumerator2.MoveNext())
                 {
                     object managementBaseObject = enumerator2.Current;
-                    text3 = Conversions.ToString(NewLateBinding.LateIndexGet(managementBaseObject, new object[1] { "TotalPhysicalMemory" }, null));
+                    totalMemory = Conversions.ToString(NewLateBinding.LateIndexGet(managementBaseObject, new object[1] { "TotalPhysicalMemory" }, null));
                 }
             }
             finally
             {
                 enumerator2.Dispose();
             }
-            if (Operators.CompareString(text2, "", TextCompare: false) != 0)
+            if (Operators.CompareString(processorId, "", TextCompare: false) != 0)
             {
-                int num = Strings.Len(text2);
+                int idLength = Strings.Len(processorId);
                 checked
                 {
-                    Machno[1] = Conversions.ToString(text2[num - 6]);
-                    Machno[4] = Conversions.ToString(text2[num - 9]);
-                    Machno[13] = Conversions.ToString(text2[num - 1]);
-                    Machno[3] = Conversions.ToString(text2[num - 3]);
-                    Machno[5] = Conversions.ToString(text2[num - 5]);
-                    Machno[10] = Conversions.ToString(text2[num - 4]);
+                    Machno[1] = Conversions.ToString(processorId[idLength - 6]);
+                    Machno[4] = Conversions.ToString(processorId[idLength - 9]);
+                    Machno[13] = Conversions.ToString(processorId[idLength - 1]);
+                    Machno[3] = Conversions.ToString(processorId[idLength - 3]);
+                    Machno[5] = Conversions.ToString(processorId[idLength - 5]);
+                    Machno[10] = Conversions.ToString(processorId[idLength - 4]);
                 }
             }
             else
@@ -343,19 +343,19 @@ namespace NameAID
                 Machno[5] = "j";
                 Machno[10] = "R";
             }
-            if (Operators.CompareString(text3, "", TextCompare: false) != 0)
+            if (Operators.CompareString(totalMemory, "", TextCompare: false) != 0)
             {
-                int num2 = Strings.Len(text3);
+                int memoryLength = Strings.Len(totalMemory);
                 checked
                 {
-                    Machno[2] = Conversions.ToString(text3[num2 - 2]);
-                    Machno[6] = Conversions.ToString(text3[num2 - 7]);
-                    Machno[9] = Conversions.ToString(text3[num2 - 4]);
-                    Machno[11] = Conversions.ToString(text3[num2 - 8]);
-                    Machno[12] = Conversions.ToString(text3[num2 - 1]);
-                    Machno[7] = Conversions.ToString(text3[num2 - 3]);
-                    Machno[0] = Conversions.ToString(text3[num2 - 5]);
-                    Machno[8] = Conversions.ToString(text3[num2 - 6]);
+                    Machno[2] = Conversions.ToString(totalMemory[memoryLength - 2]);
+                    Machno[6] = Conversions.ToString(totalMemory[memoryLength - 7]);
+                    Machno[9] = Conversions.ToString(totalMemory[memoryLength - 4]);
+                    Machno[11] = Conversions.ToString(totalMemory[memoryLength - 8]);
+                    Machno[12] = Conversions.ToString(totalMemory[memoryLength - 1]);
+                    Machno[7] = Conversions.ToString(totalMemory[memoryLength - 3]);
+                    Machno[0] = Conversions.ToString(totalMemory[memoryLength - 5]);
+                    Machno[8] = Conversions.ToString(totalMemory[memoryLength - 6]);
                 }
             }
             else
